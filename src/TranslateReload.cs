@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class TranslateReload : MonoBehaviour {
+	
+	void Start () {
+		// Any language other than English gets the brazil texture.
+		if(LanguageManager.lang == LanguageManager.Idioma.English)
+		{
+			guitexture.texture = usa;
+		}
+		else
+		{
+			guitexture.texture = brazil;
+		}
+	}
+	
+	public GUITexture guitexture;
+	
+	public Texture2D usa;
+	public Texture2D brazil;
+}
