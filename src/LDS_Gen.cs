@@ -267,7 +267,7 @@ public class LDS_Gen : MonoBehaviour {
 		}
 		int i = (int) Mathf.Floor (Random.value * n);
 		
-		return distributionCurves[1].curve;
+		return distributionCurves[i].curve;
 	}
 
 	public void instantiate(EnemyType[] ets){

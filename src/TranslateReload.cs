@@ -4,7 +4,7 @@ public class TranslateReload : MonoBehaviour {
 	
 	void Start () {
 		// Any language other than English gets the brazil texture.
-		if(LanguageManager.lang == LanguageManager.Idioma.English)
+		if(LanguageManager.lang == LanguageManager.Idioma.en)
 		{
 			guitexture.texture = usa;
 		}

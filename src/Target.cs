@@ -1,13 +1,13 @@
 using UnityEngine;
 using System.Collections;
 
-public class Target2 : MonoBehaviour {
+public class Target : MonoBehaviour {
     public float startTime;
     public GameObject pontos;
     SineMove sineMove;
     bool gravity;
     public GameObject alvos;
-    public Target2 body;
+    public Target body;
     public float startForce = 0;
     public GameObject bala;
     public float delay;
@@ -55,11 +55,11 @@ public class Target2 : MonoBehaviour {
             a.y = 0.366991f;
             proj.transform.position = a;
         }
-        // A child of another Target2 welds to it, is near massless, scores triple and shares its
+        // A child of another Target welds to it, is near massless, scores triple and shares its
         // timing.
         if (transform.parent)
         {
-            Target2 targetbody = transform.parent.GetComponent<Target2>();
+            Target targetbody = transform.parent.GetComponent<Target>();
             if (targetbody)
             {
                 body = targetbody;

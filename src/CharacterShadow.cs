@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a character's shadow.
+/// </summary>
+public class CharacterShadow : MonoBehaviour {
+}

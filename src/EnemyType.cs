@@ -1,0 +1,7 @@
+
+public class EnemyType {
+
+	public int spawnPoints;
+	public int enemies;
+	public int[] attributes;
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+using Xunit;
+
+public class LanguageTests : Scene
+{
+	GameObject usa, brazil, menu;
+	TextMesh label;
+
+	void Build()
+	{
+		MainCamera();
+		new GameObject("mouse").AddComponent<zMouse>();
+		usa = Clickable("usa", -2);
+		brazil = Clickable("brazil", 2);
+		usa.active = brazil.active = false;
+		GameObject text = new GameObject("play");
+		label = text.AddComponent<TextMesh>();
+		text.AddComponent<LanguageManager>().text = LanguageManager.Texto.play;
+		SelectLanguage select = new GameObject("select").AddComponent<SelectLanguage>();
+		select.usa = usa;
+		select.brazil = brazil;
+		menu = Host.Prefab(new GameObject("Menu"));
+		select.nextLevel = menu;
+	}
+
+	[Fact]
+	public void AClickOnAFlagSetsSavesAndShowsTheLanguage()
+	{
+		LanguageManager.setLanguage(LanguageManager.Idioma.en);
+		PlayerPrefs.SetInt("lang", 0);
+		Build();
+		Host.Run(0.1f);
+		Assert.True(usa.active && brazil.active);
+		Host.Click(500, 300);
+		Host.Run(0.1f);
+		Assert.Equal("JOGAR", label.text);
+		Assert.Equal(2, PlayerPrefs.GetInt("lang"));
+		Assert.Single(Object.FindObjectsOfType(typeof(GameObject)), o => o.name == "Menu(Clone)");
+
+		Host.Click(300, 300);
+		Host.Run(0.1f);
+		Assert.Equal("JOGAR", label.text);
+	}
+
+	[Fact]
+	public void AClickOnNoFlagChangesNothing()
+	{
+		LanguageManager.setLanguage(LanguageManager.Idioma.en);
+		PlayerPrefs.SetInt("lang", 0);
+		Build();
+		Host.Run(0.1f);
+		Host.Click(400, 100);
+		Host.Run(0.1f);
+		Assert.Equal("PLAY", label.text);
+		Assert.Equal(0, PlayerPrefs.GetInt("lang"));
+		Assert.DoesNotContain(Object.FindObjectsOfType(typeof(GameObject)), o => o.name == "Menu(Clone)");
+	}
+}
