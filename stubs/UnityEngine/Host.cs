@@ -86,13 +86,14 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>A press of the left button at a pixel, held for one frame.</summary>
+		/// <summary>A press of the left button at a pixel for one frame, let go in the next.</summary>
 		public static void Click(float x, float y)
 		{
 			mousePosition = new Vector3(x, y, 0);
 			mouseButtons[0] = true;
 			Frame();
 			mouseButtons[0] = false;
+			Frame();
 		}
 
 		/// <summary>Runs frames of dt for the span of unscaled seconds.</summary>
