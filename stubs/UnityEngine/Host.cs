@@ -45,7 +45,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and resets time, input and what was seen. Objects built next wake on the first frame.</summary>
 		public static void Reset()
 		{
-			scene.Clear();
+			foreach (GameObject go in scene.ToArray()) DestroyNow(go);
 			routines.Clear();
 			destroys.Clear();
 			Physics.Reset();
