@@ -7,8 +7,14 @@ using Xunit;
 /// <summary>
 /// Each test starts from an empty scene, as the engine does at a level's load.
 /// </summary>
-public abstract class Scene
+public abstract class Scene : System.IDisposable
 {
+	/// <summary>A message that threw, or an error that the test did not look for, fails the test.</summary>
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors);
+	}
+
 	protected Scene()
 	{
 		Host.Reset();

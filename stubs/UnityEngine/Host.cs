@@ -143,6 +143,9 @@ namespace UnityEngine
 
 		internal static void Register(GameObject go) { scene.Add(go); }
 
+		/// <summary>Every object in the scene, active or not.</summary>
+		public static GameObject[] All() { return scene.ToArray(); }
+
 		/// <summary>The scene's active objects that are not destroyed.</summary>
 		internal static List<GameObject> Live()
 		{
