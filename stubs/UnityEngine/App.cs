@@ -9,9 +9,10 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static float now, delta;
+		internal static double now;
+		internal static float delta;
 		internal static int frames;
-		public static float time { get { return now; } }
+		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return delta; } }
 		public static int frameCount { get { return frames; } }
 		public static float fixedDeltaTime { get { return 0.02f; } }

@@ -11,12 +11,12 @@ namespace UnityEngine
 	{
 		static List<GameObject> scene = new List<GameObject>();
 		static List<Coroutine> routines = new List<Coroutine>();
-		static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
+		static List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static bool loading = true;
 		static object pendingLevel;
 		static bool pendingAdditive;
 		static AsyncOperation pendingOperation;
-		static float fixedTime;
+		static double fixedTime;
 
 		/// <summary>Called with the level (an index or a name) once the scene has been emptied for it.</summary>
 		public static Action<object> SceneLoader;
@@ -54,7 +54,8 @@ namespace UnityEngine
 			SceneLoader = null;
 			Level = null;
 			Application.loadedLevel = 0;
-			Time.now = Time.delta = fixedTime = 0;
+			Time.now = fixedTime = 0;
+			Time.delta = 0;
 			Time.frames = 0;
 			Time.timeScale = 1;
 			Time.captureFramerate = 0;
@@ -134,7 +135,7 @@ namespace UnityEngine
 			inputString = string.Empty;
 			for (int i = 0; i < destroys.Count; i++)
 			{
-				if (destroys[i].Value > Time.now) continue;
+				if (destroys[i].Value > Time.now + 1e-5) continue;
 				DestroyNow(destroys[i].Key);
 				destroys.RemoveAt(i--);
 			}
@@ -307,7 +308,7 @@ namespace UnityEngine
 
 		internal static void Destroy(Object obj, float t)
 		{
-			if (obj) destroys.Add(new KeyValuePair<Object, float>(obj, Time.now + t));
+			if (obj) destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + t));
 		}
 
 		static void DestroyNow(Object obj)

@@ -243,7 +243,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal object wait;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int frame;
 		internal bool done;
 	}
