@@ -55,4 +55,25 @@ public class LanguageTests : Scene
 		Assert.Equal(0, PlayerPrefs.GetInt("lang"));
 		Assert.DoesNotContain(Object.FindObjectsOfType(typeof(GameObject)), o => o.name == "Menu(Clone)");
 	}
+
+	[Fact]
+	public void ASavedChoiceSkipsTheFlagsAndTheTextsFollowTheLanguage()
+	{
+		PlayerPrefs.SetInt("lang", 2);
+		Build();
+		GameObject english = new GameObject("english");
+		english.AddComponent<SimpleTranslate>().idioma = LanguageManager.Idioma.en;
+		GameObject accents = new GameObject("accents");
+		accents.AddComponent<Acentos>();
+		TranslateReload reload = new GameObject("reload").AddComponent<TranslateReload>();
+		reload.guitexture = reload.gameObject.AddComponent<GUITexture>();
+		reload.usa = new Texture2D(1, 1);
+		reload.brazil = new Texture2D(1, 1);
+		Host.Frame();
+		Assert.Equal(LanguageManager.Idioma.pt, LanguageManager.lang);
+		Assert.False(usa.active || brazil.active || english.active);
+		Assert.True(accents.active);
+		Assert.Same(reload.brazil, reload.guitexture.texture);
+		Assert.Equal(1, Host.Level);
+	}
 }
