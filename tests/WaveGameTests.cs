@@ -64,8 +64,8 @@ public class WaveGameTests : Scene
 		Assert.Equal(0, Time.timeScale);
 	}
 
-	[Fact]
-	public void WavesShowInTurnAndEndInGameOver()
+	/// <summary>A WaveManager over two groups of one target each, the second wave timed as given.</summary>
+	static GameObject[] Waves(float duration, float secondTime)
 	{
 		GameObject manager = new GameObject("waves");
 		GameObject[] groups = new GameObject[2];
@@ -74,12 +74,20 @@ public class WaveGameTests : Scene
 			Wave w = manager.AddComponent<Wave>();
 			groups[i] = new GameObject("Wave" + (i + 1));
 			w.wave = groups[i].transform;
+			w.time = i * secondTime;
 			Target t = MakeTarget("t" + i, new Vector3(i, 0, 5), w.wave);
-			t.duration = 1;
+			t.duration = duration;
 			t.gameObject.AddComponent<SineMove>().range = 2;
 			groups[i].SetActiveRecursively(false);
 		}
 		manager.AddComponent<WaveManager>();
+		return groups;
+	}
+
+	[Fact]
+	public void WavesShowInTurnAndEndInGameOver()
+	{
+		GameObject[] groups = Waves(1, 0);
 		Host.Run(2.02f);
 		Assert.True(groups[0].active);
 		Assert.False(groups[1].active);
@@ -101,18 +109,7 @@ public class WaveGameTests : Scene
 	[Fact]
 	public void AWaveWithAPositiveTimeStartsEarly()
 	{
-		GameObject manager = new GameObject("waves");
-		GameObject[] groups = new GameObject[2];
-		for (int i = 0; i < 2; i++)
-		{
-			Wave w = manager.AddComponent<Wave>();
-			groups[i] = new GameObject("Wave" + (i + 1));
-			w.wave = groups[i].transform;
-			w.time = i;
-			MakeTarget("t" + i, new Vector3(i, 0, 5), w.wave).duration = 10;
-			groups[i].SetActiveRecursively(false);
-		}
-		manager.AddComponent<WaveManager>();
+		GameObject[] groups = Waves(10, 1);
 		Host.Run(3.1f);
 		Assert.True(groups[0].transform.childCount > 0);
 		Assert.True(groups[1].active);
