@@ -199,7 +199,7 @@ public class AnimationTests : Scene
 		Assert.Equal(20, skin.gameObject.layer);
 		Assert.InRange(sprite.color.a, 0.04f, 0.1f);
 		Assert.True(attack.IsPlaying("walk"));
-		meshAnim.Stop();
+		meshAnim.Play("idle");
 		Host.Run(0.2f);
 		Assert.Equal(0, UpdateSpriteSheets.getCount());
 		Assert.False(zombie.renderer.enabled);

@@ -23,6 +23,8 @@ public class WaveGameTests : Scene
 
 	static GameObject Find(string name) { return Host.All().First(o => o.name == name); }
 
+	static Transform Child(Transform parent) { return Host.All().First(o => o.transform.parent == parent).transform; }
+
 	static Target MakeTarget(string name, Vector3 at, Transform parent)
 	{
 		GameObject go = Make(name, at);
@@ -53,12 +55,12 @@ public class WaveGameTests : Scene
 		Assert.Equal(47, waves.Length);
 		Assert.Equal("Wave1", waves[0].wave.name);
 		Assert.Equal(4, waves[3].time);
-		Target first = waves[0].wave.Cast<Transform>().First().GetComponent<Target>();
+		Target first = Child(waves[0].wave).GetComponent<Target>();
 		Assert.Equal(10, first.score);
 		Assert.Equal(Vector3.right, first.direction);
 		Assert.False(first.rigidbody.useGravity);
 		Assert.False(first.gameObject.active);
-		SineMove sine = waves[4].wave.Cast<Transform>().First().GetComponent<SineMove>();
+		SineMove sine = Child(waves[4].wave).GetComponent<SineMove>();
 		Assert.Equal(2, sine.speed);
 		Assert.Equal(5, sine.range);
 		Assert.Equal(0, Time.timeScale);
@@ -91,10 +93,10 @@ public class WaveGameTests : Scene
 		Host.Run(2.02f);
 		Assert.True(groups[0].active);
 		Assert.False(groups[1].active);
-		Assert.False(groups[0].transform.Cast<Transform>().First().renderer.enabled);
+		Assert.False(Child(groups[0].transform).renderer.enabled);
 		Host.Run(0.6f);
-		Assert.True(groups[0].transform.Cast<Transform>().First().renderer.enabled);
-		Assert.NotEqual(0, groups[0].transform.Cast<Transform>().First().position.x);
+		Assert.True(Child(groups[0].transform).renderer.enabled);
+		Assert.NotEqual(0, Child(groups[0].transform).position.x);
 		Host.Run(1);
 		Assert.Equal(4, score.life);
 		Assert.Equal(0, groups[0].transform.childCount);

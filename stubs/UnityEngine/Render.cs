@@ -236,7 +236,6 @@ namespace UnityEngine
 
 		public bool Play(string animation) { playing = animation; return true; }
 		public void CrossFade(string animation) { playing = animation; }
-		public void Stop() { playing = null; }
 		public bool isPlaying { get { return playing != null; } }
 		public bool IsPlaying(string name) { return playing == name; }
 		public AnimationState this[string name]
