@@ -138,4 +138,20 @@ public class SensorTests : Scene
 		Assert.Equal(1, PlayerPrefs.GetInt("sensorgiro"));
 		Assert.Null(device.GetComponent<CheckRotation>());
 	}
+
+	[Fact]
+	public void AtStartTheSavedChoiceShowsRedAndSkipPassesTheSceneOver()
+	{
+		PlayerPrefs.SetInt("control", 2);
+		SensorVerification.have2sensors = false;
+		Button rotation = ControlButton("rotation", 2, Button.SensorType.rotation);
+		rotation.other = new GameObject("other").AddComponent<MeshRenderer>();
+		rotation.skip = true;
+		Material mine = rotation.renderer.material, theirs = rotation.other.material;
+		theirs.color = Color.red;
+		Host.Frame();
+		Assert.Equal(Color.red, mine.color);
+		Assert.Equal(Color.white, theirs.color);
+		Assert.Equal(1, Host.Level);
+	}
 }
