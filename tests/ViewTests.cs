@@ -67,23 +67,39 @@ public class ViewTests : Scene
 		Sensor.Device(Sensor.Type.RotationVector, Turned(30));
 		SensorVerification.type = Sensor.Type.RotationVector;
 		GameObject player = new GameObject("player");
-		player.AddComponent<PlayerLook>();
+		player.transform.parent = Make("body", Vector3.zero).transform;
+		player.transform.parent.rotation = Quaternion.Euler(0, 90, 0);
+		PlayerLook look = player.AddComponent<PlayerLook>();
 		Host.Run(0.1f);
 		Assert.Equal(30, player.transform.eulerAngles.y, 1);
+		look.joystick = true;
 		Sensor.Device(Sensor.Type.RotationVector, Turned(50));
 		Host.Frame();
-		Assert.Equal(50, player.transform.eulerAngles.y, 1);
+		Assert.Equal(50, player.transform.localRotation.eulerAngles.y, 1);
+
+		GameObject paused = new GameObject("pause");
+		paused.active = false;
+		Pause pause = paused.AddComponent<Pause>();
+		pause.f = new Font();
+		pause.back = new GameObject("back").AddComponent<GUITexture>();
+		pause.surrender = pause.surrenderColision = new GameObject("surrender");
+		paused.active = true;
+		pause.tooglePause();
+		Sensor.Device(Sensor.Type.RotationVector, Turned(10));
+		Host.Frame();
+		pause.tooglePause();
+		Assert.Equal(50, player.transform.localRotation.eulerAngles.y, 1);
 
 		Object.Destroy(player);
 		Host.Frame();
 		GameObject relative = new GameObject("relative");
 		relative.AddComponent<NoBack>();
-		PlayerLook look = relative.AddComponent<PlayerLook>();
+		look = relative.AddComponent<PlayerLook>();
 		look.cube1 = new GameObject("cube1").transform;
 		look.cube2 = new GameObject("cube2").transform;
 		look.cube2.parent = look.cube1;
 		Host.Run(0.1f);
-		Sensor.Device(Sensor.Type.RotationVector, Turned(70));
+		Sensor.Device(Sensor.Type.RotationVector, Turned(30));
 		Host.Frame();
 		Assert.Equal(20, relative.transform.eulerAngles.y, 1);
 	}

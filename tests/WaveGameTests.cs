@@ -150,6 +150,39 @@ public class WaveGameTests : Scene
 		Assert.Equal("30", Object.FindObjectsOfType(typeof(Points)).Cast<Points>().Single().GetComponent<TextMesh>().text);
 		Assert.True(alvos.active);
 		Assert.False(target);
+
+		player.pulso.position = new Vector3(0, 1, 0.2f);
+		Host.Frame();
+		player.pulso.position = new Vector3(0, 1, 0.5f);
+		Host.Frame();
+		Assert.Equal(2, Object.FindObjectsOfType(typeof(SmartBullet)).Length);
+	}
+
+	[Fact]
+	public void AStartTargetStartsItsWaveManager()
+	{
+		GameObject panel = new GameObject("panel");
+		Target start = MakeTarget("start", new Vector3(0, 0, 5), panel.transform);
+		start.music = panel.AddComponent<AudioSource>();
+		start.cozinha = new GameObject("cozinha");
+		start.cozinha.active = false;
+		GameObject manager = new GameObject("manager");
+		Wave wave = manager.AddComponent<Wave>();
+		wave.wave = new GameObject("Wave1").transform;
+		wave.wave.gameObject.active = false;
+		start.wm = manager.AddComponent<WaveManager>();
+		start.wm.enabled = false;
+		start.wm.Waves = new[] { wave };
+		GameObject ball = Make("ball", new Vector3(0, 0, 3));
+		ball.AddComponent<BoxCollider>();
+		ball.AddComponent<SmartBullet>();
+		ball.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+		Host.Run(0.2f);
+		Assert.True(start.music.isPlaying);
+		Assert.True(start.cozinha.active);
+		Assert.False(panel);
+		Host.Run(2);
+		Assert.True(wave.wave.gameObject.active);
 	}
 
 	[Fact]

@@ -35,14 +35,9 @@ namespace PathologicalGames
 		/// <summary>Deactivates the instance and keeps it for the next Spawn of its prefab.</summary>
 		public static void Despawn(Transform instance)
 		{
-			Transform prefab;
-			if (!prefabOf.TryGetValue(instance, out prefab))
-			{
-				Object.Destroy(instance.gameObject);
-				return;
-			}
 			instance.gameObject.SetActiveRecursively(false);
-			if (!despawned[prefab].Contains(instance)) despawned[prefab].Add(instance);
+			Transform prefab;
+			if (prefabOf.TryGetValue(instance, out prefab) && !despawned[prefab].Contains(instance)) despawned[prefab].Add(instance);
 		}
 	}
 }
