@@ -27,6 +27,7 @@ public class SensorTests : Scene
 		Host.Run(0.2f);
 		Assert.Equal(Sensor.Type.Orientation, SensorVerification.type);
 		Assert.False(SensorVerification.have2sensors);
+		Assert.False(msg.active);
 		Assert.Equal(2, Host.Level);
 	}
 
@@ -136,6 +137,10 @@ public class SensorTests : Scene
 		device.transform.rotation = Quaternion.Euler(0, 60, 0);
 		Host.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("sensorgiro"));
+		Assert.Null(device.GetComponent<CheckRotation>());
+
+		device.AddComponent<CheckRotation>();
+		Host.Frame();
 		Assert.Null(device.GetComponent<CheckRotation>());
 	}
 

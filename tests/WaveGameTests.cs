@@ -237,6 +237,10 @@ public class WaveGameTests : Scene
 		Host.Run(1);
 		Assert.Equal(0, Host.Level);
 		Assert.Equal("reloaded", Host.All().Single().name);
+		WaveTitle.count = 13;
+		new GameObject("last").AddComponent<GUIText>().gameObject.AddComponent<WaveTitle>();
+		Host.Frame();
+		Assert.Equal(1, Host.Level);
 	}
 
 	[Fact]
