@@ -23,13 +23,19 @@ public class LanguageTests : Scene
 		select.nextLevel = menu;
 	}
 
-	[Fact]
-	public void AClickOnAFlagSetsSavesAndShowsTheLanguage()
+	/// <summary>English, with no saved choice, on the game's first start.</summary>
+	void FirstStart()
 	{
 		LanguageManager.setLanguage(LanguageManager.Idioma.en);
 		PlayerPrefs.SetInt("lang", 0);
 		Build();
 		Host.Run(0.1f);
+	}
+
+	[Fact]
+	public void AClickOnAFlagSetsSavesAndShowsTheLanguage()
+	{
+		FirstStart();
 		Assert.True(usa.active && brazil.active);
 		Host.Click(500, 300);
 		Host.Run(0.1f);
@@ -45,10 +51,7 @@ public class LanguageTests : Scene
 	[Fact]
 	public void AClickOnNoFlagChangesNothing()
 	{
-		LanguageManager.setLanguage(LanguageManager.Idioma.en);
-		PlayerPrefs.SetInt("lang", 0);
-		Build();
-		Host.Run(0.1f);
+		FirstStart();
 		Host.Click(400, 100);
 		Host.Run(0.1f);
 		Assert.Equal("PLAY", label.text);

@@ -45,10 +45,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and resets time, input and what was seen. Objects built next wake on the first frame.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in scene.ToArray()) DestroyNow(go);
-			routines.Clear();
-			destroys.Clear();
-			Physics.Reset();
+			Empty();
 			loading = true;
 			pendingLevel = null;
 			SceneLoader = null;
@@ -344,18 +341,21 @@ namespace UnityEngine
 			return pendingOperation = new AsyncOperation();
 		}
 
+		/// <summary>Destroys every object in the scene, with its coroutines, pending destroys and contacts.</summary>
+		static void Empty()
+		{
+			foreach (GameObject go in scene.ToArray()) DestroyNow(go);
+			routines.Clear();
+			destroys.Clear();
+			Physics.Reset();
+		}
+
 		static void LoadPending()
 		{
 			object level = pendingLevel;
 			AsyncOperation op = pendingOperation;
 			pendingLevel = null;
-			if (!pendingAdditive)
-			{
-				foreach (GameObject go in scene.ToArray()) DestroyNow(go);
-				routines.Clear();
-				destroys.Clear();
-				Physics.Reset();
-			}
+			if (!pendingAdditive) Empty();
 			if (level is int) Application.loadedLevel = (int)level;
 			Level = level;
 			loading = true;
