@@ -31,6 +31,7 @@ public class SensorVerification : MonoBehaviour {
 		int control = PlayerPrefs.GetInt("control");
 		if(control>0)
 		{
+			acc = Sensor.Get(Sensor.Type.Accelerometer).available;
 			if(control == 1)
 			{
 				type = Sensor.Type.Orientation;
@@ -118,6 +119,7 @@ public class SensorVerification : MonoBehaviour {
 		Sensor.Information acc = Sensor.Get(Sensor.Type.Accelerometer);
 		Sensor.Information orient = Sensor.Get(Sensor.Type.Orientation);
 		
+		SensorVerification.acc = acc.available;
 		haveVector = info.available;
 		// Orientation counts only when the accelerometer is also available.
 		haveOrientation = orient.available && acc.available;

@@ -51,12 +51,15 @@ public class SensorTests : Scene
 	public void ASavedControlPicksTheTypeAtOnce()
 	{
 		PlayerPrefs.SetInt("control", 2);
+		Sensor.Device(Sensor.Type.Accelerometer, Vector3.zero);
+		SensorVerification.acc = false;
 		Config.testMag = true;
 		try
 		{
 			LoadCheck();
 			Host.Frame();
 			Assert.Equal(Sensor.Type.MagneticField, SensorVerification.type);
+			Assert.True(SensorVerification.acc);
 			Assert.Equal(RotationFallbackType.MagneticField, SensorVerification.getFallbackB());
 			Assert.Equal(2, Host.Level);
 		}

@@ -168,10 +168,21 @@ public class ViewTests : Scene
 		Assert.Equal(new Vector3(10, 0, 0), fixedOne.transform.position);
 	}
 
+	/// <summary>SensorVerification's check on the device; its level load empties the scene.</summary>
+	static void CheckSensors()
+	{
+		new GameObject("check").AddComponent<SensorVerification>().msg = new GameObject("msg");
+		Host.Run(0.2f);
+		Assert.Equal(1, Host.Level);
+	}
+
 	[Fact]
 	public void ReloadSensorReloadsOnTwoShakes()
 	{
-		SensorVerification.acc = true;
+		Sensor.Device(Sensor.Type.Accelerometer, Vector3.zero);
+		Sensor.Device(Sensor.Type.Orientation, Vector3.zero);
+		Sensor.Device(Sensor.Type.RotationVector, Vector3.zero);
+		CheckSensors();
 		Receiver weapons = new GameObject("weapons").AddComponent<Receiver>();
 		Host.acceleration = new Vector3(0, 1, 0);
 		new GameObject("reload").AddComponent<ReloadSensor>().weaponManager = weapons.gameObject;
@@ -190,7 +201,8 @@ public class ViewTests : Scene
 	[Fact]
 	public void ReloadSensorWithoutAccelerometerReloadsOnAPitchSwing()
 	{
-		SensorVerification.acc = false;
+		Sensor.Device(Sensor.Type.RotationVector, Vector3.zero);
+		CheckSensors();
 		Receiver weapons = new GameObject("weapons").AddComponent<Receiver>();
 		ReloadSensor reload = new GameObject("reload").AddComponent<ReloadSensor>();
 		reload.weaponManager = weapons.gameObject;
