@@ -173,10 +173,10 @@ public class LDS_Gen : MonoBehaviour {
 			// maximo de 40% em um tipo de inimigo
 			_population_size.max = (Mathf.Min (30, Mathf.Ceil(0.4f * coins_by_type[i] / oneEnemyCost)));
 
-			// The minimum is how many enemies of the most expensive build the coins cover. For
-			// example, 600 coins, cost 30 and max cost 200 give min 3 and max min(30, ceil(8)) =
-			// 8.
-			_population_size.min = Mathf.Floor(coins_by_type[i] / maxOneEnemyCost);
+			// The minimum is how many enemies of the most expensive build the coins cover, but never
+			// below 1, so every type draws at least one enemy. For example, 600 coins, cost 30 and
+			// max cost 200 give min 3 and max min(30, ceil(8)) = 8; 100 coins give min 1.
+			_population_size.min = Mathf.Max(1, Mathf.Floor(coins_by_type[i] / maxOneEnemyCost));
 
 			enemies_by_type[i] = _population_size.getRandom();
 		}

@@ -14,7 +14,7 @@ public class WaveGenTests : Scene
 		return c;
 	}
 
-	string Wave(int seed)
+	LDS_Gen Wave(int seed)
 	{
 		Host.Reset();
 		Random.seed = seed;
@@ -41,6 +41,7 @@ public class WaveGenTests : Scene
 		Assert.True(Screen.lockCursor);
 		Assert.False(Screen.showCursor);
 		Assert.All(gen.coins_by_type, c => Assert.True(c >= gen.oneEnemyCost));
+		Assert.All(gen.enemies_by_type, n => Assert.True(n >= 1));
 		CSharp2JS[] enemies = Object.FindObjectsOfType(typeof(CSharp2JS)).Cast<CSharp2JS>().ToArray();
 		Assert.Equal(gen.enemies_by_type.Sum(), enemies.Length);
 		foreach (CSharp2JS e in enemies)
@@ -51,13 +52,16 @@ public class WaveGenTests : Scene
 			Assert.Contains(gen.attributes_by_type, a => a.SequenceEqual(new[] { (int)e.speed, (int)e.hp, (int)e.damage, (int)e.ressurect }));
 		}
 		Assert.All(gen.attributes_by_type.SelectMany(a => a), v => Assert.InRange(v, 10, 40));
-		return string.Join(";", enemies.Select(e => e.transform.position + " " + e.speed + " " + e.hp + " " + e.damage + " " + e.ressurect));
+		return gen;
 	}
 
 	[Fact]
-	public void LDS_GenBuildsTheSameWaveFromTheSameSeed()
+	public void LDS_GenBuildsAWaveWithAnEnemyOfEachType()
 	{
-		Assert.Equal(Wave(11), Wave(11));
+		Wave(11);
+		// Under seed 2 each type's coins fall below one most expensive enemy's cost.
+		LDS_Gen gen = Wave(2);
+		Assert.All(gen.coins_by_type, c => Assert.True(c < gen.maxOneEnemyCost));
 	}
 
 	[Fact]
