@@ -1,4 +1,3 @@
-
 /// <summary>
 /// The game's settings.
 /// </summary>

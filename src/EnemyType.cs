@@ -1,4 +1,3 @@
-
 public class EnemyType {
 
 	public int spawnPoints;

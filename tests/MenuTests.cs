@@ -101,6 +101,8 @@ public class MenuTests : Scene
 		tuto.loading.active = false;
 		tuto.v360 = new GameObject("v360");
 		Host.Click(10, 10);
+		Assert.True(tuto.loading.active);
+		Assert.False(tuto.v360.active);
 		Assert.Equal(10, Host.Level);
 
 		Host.maxTextureSize = 2048;
@@ -113,19 +115,6 @@ public class MenuTests : Scene
 		new GameObject("tuto").AddComponent<TutoControls>();
 		Host.Frame();
 		Assert.Equal(7, Host.Level);
-	}
-
-	[Fact]
-	public void AsyncLoadShowsLoadingAndHidesTheView()
-	{
-		TutoControls tuto = new GameObject("tuto").AddComponent<TutoControls>();
-		GameObject loading = tuto.loading = new GameObject("loading");
-		loading.active = false;
-		GameObject v360 = tuto.v360 = new GameObject("v360");
-		Host.mouseButtons[0] = true;
-		Host.Frame();
-		Assert.True(loading.active);
-		Assert.False(v360.active);
 	}
 
 	[Fact]

@@ -18,7 +18,6 @@ public class Sensor
 	public class Information
 	{
 		public bool available;
-		public bool active;
 		/// <summary>The sensor's last reading.</summary>
 		public Vector3 values;
 	}
@@ -48,14 +47,11 @@ public class Sensor
 
 	public static bool Activate(Type type)
 	{
-		Information info = Get(type);
-		info.active = info.available;
-		return info.active;
+		return Get(type).available;
 	}
 
 	public static bool Deactivate(Type type)
 	{
-		Get(type).active = false;
 		return true;
 	}
 

@@ -9,12 +9,10 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct LayerMask
 	{
-		public int value;
 	}
 
 	public struct ContactPoint

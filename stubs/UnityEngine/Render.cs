@@ -28,7 +28,7 @@ namespace UnityEngine
 				return sharedMaterials;
 			}
 		}
-		public Material material { get { return materials[0]; } set { instanced = true; sharedMaterials = new Material[] { value }; } }
+		public Material material { get { return materials[0]; } }
 	}
 
 	public class MeshRenderer : Renderer { }
