@@ -21,6 +21,21 @@ public abstract class Scene : System.IDisposable
 		Sensor.Device();
 	}
 
+	protected GameObject msg;
+
+	/// <summary>Level 1 holds SensorVerification with its msg object.</summary>
+	protected void LoadCheck()
+	{
+		Host.SceneLoader = level =>
+		{
+			if (!level.Equals(1)) return;
+			msg = new GameObject("msg");
+			new GameObject("check").AddComponent<SensorVerification>().msg = msg;
+		};
+		Application.LoadLevel(1);
+		Host.Frame();
+	}
+
 	protected static GameObject Make(string name, Vector3 position)
 	{
 		GameObject go = new GameObject(name);

@@ -3,21 +3,6 @@ using Xunit;
 
 public class SensorTests : Scene
 {
-	GameObject msg;
-
-	/// <summary>Level 1 holds SensorVerification with its msg object.</summary>
-	void LoadCheck()
-	{
-		Host.SceneLoader = level =>
-		{
-			if (!level.Equals(1)) return;
-			msg = new GameObject("msg");
-			new GameObject("check").AddComponent<SensorVerification>().msg = msg;
-		};
-		Application.LoadLevel(1);
-		Host.Frame();
-	}
-
 	[Fact]
 	public void TheCheckPrefersOrientationAndLoadsTheNextLevel()
 	{

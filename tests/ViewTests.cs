@@ -168,12 +168,12 @@ public class ViewTests : Scene
 		Assert.Equal(new Vector3(10, 0, 0), fixedOne.transform.position);
 	}
 
-	/// <summary>SensorVerification's check on the device; its level load empties the scene.</summary>
-	static void CheckSensors()
+	/// <summary>SensorVerification's check on the device; its load of the next level empties the scene.</summary>
+	void CheckSensors()
 	{
-		new GameObject("check").AddComponent<SensorVerification>().msg = new GameObject("msg");
+		LoadCheck();
 		Host.Run(0.2f);
-		Assert.Equal(1, Host.Level);
+		Assert.Equal(2, Host.Level);
 	}
 
 	[Fact]
