@@ -78,7 +78,9 @@ public class Button : MonoBehaviour {
 
 			// Points zMouse at cam for the hit test. The previous camera is put back only on a
 			// click.
-			back = zMouse._maindCamera;
+			if (zMouse._maindCamera != cam) {
+				back = zMouse._maindCamera;
+			}
 			zMouse._maindCamera = cam;
 			zMouse.lastUpdate = 0;
 		}

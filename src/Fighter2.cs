@@ -10,13 +10,12 @@ public class Fighter2 : MonoBehaviour
 	{
 		useGUILayout = false;
 		trans = transform;
-		// Per-frame step fixed here; Update does not scale it again.
-		zMovement = 3.5f * Time.deltaTime;
+		zMovement = 3.5f;
 	}
 	
 	void Update() {
 		Vector3 t = trans.position;
-		t.z -= zMovement;
+		t.z -= zMovement * Time.deltaTime;
 		trans.position = t;
 	}
 }

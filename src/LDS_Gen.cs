@@ -265,7 +265,7 @@ public class LDS_Gen : MonoBehaviour {
 		if(n == 0){
 			Debug.LogError("n==0");
 		}
-		int i = (int) Mathf.Floor (Random.value * n);
+		int i = Random.Range (0, n);
 		
 		return distributionCurves[i].curve;
 	}
@@ -286,7 +286,7 @@ public class LDS_Gen : MonoBehaviour {
 		for(int i = 0; i < enemies; i ++){
 			
 			// Each enemy gets a random prefab from commons and this type's attribute values.
-			int random = (int) Mathf.Floor(Random.value* commons.Length);
+			int random = Random.Range(0, commons.Length);
 			
 			GameObject enemy =(GameObject) Instantiate(commons[random],transform.position + this.getRandomVector(),transform.rotation);
 			CSharp2JS cS = enemy.GetComponent<CSharp2JS>();

@@ -32,7 +32,7 @@ public class LDS_Tendentious {
 			r = Random.value * high + medium + low;
 		}		
 		
-		return Random.value;
+		return r;
 	}
 	
 	public static float getRandom(float min, float max){
@@ -146,7 +146,7 @@ public class LDS_Tendentious {
 			
 			// Shuffles in place, swapping each slot with any slot. The array passed in is the one
 			// changed and returned.
-			int j = (int)Mathf.Floor(Random.value * v.Length);
+			int j = Random.Range(0, v.Length);
 			
 			int a = v[i];
 			v[i] = v[j];

@@ -42,9 +42,10 @@ public class LookSensor : MonoBehaviour {
 	void Update () {
 
 		if (ativo){
-			// The difference is normalized, so each frame turns by a unit step toward the sensor
-			// rotation, however far off it is.
-			transform.Rotate ((SensorHelper.rotation.eulerAngles-transform.rotation.eulerAngles).normalized);
+			// The difference, each angle taken the short way, is normalized, so each frame turns by
+			// a unit step toward the sensor rotation, however far off it is.
+			Vector3 d = SensorHelper.rotation.eulerAngles-transform.rotation.eulerAngles;
+			transform.Rotate (new Vector3(Mathf.DeltaAngle(0, d.x), Mathf.DeltaAngle(0, d.y), Mathf.DeltaAngle(0, d.z)).normalized);
 		}
 	}
 

@@ -96,7 +96,7 @@ public class Pedometer : MonoBehaviour {
 
 		this.diference.text = "diference ==" + diference;
 
-		stepsMesh.text = "euler = " + transform.eulerAngles;
+		stepsMesh.text += " euler = " + transform.eulerAngles;
 
 		// Moves the x, y and z markers vertically by each axis of the difference.
 		x.localPosition = hx + (Vector3.up * diference.x);

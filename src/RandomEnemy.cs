@@ -31,10 +31,12 @@ public class RandomEnemy : MonoBehaviour
     {
         int[] enemy = new int[atributos.Length];
         int count = 0;
+        int min = 0;
 
         for (int i = 0; i < atributos.Length; i++)
         {
             count += (int)atributos[i].y;
+            min += (int)atributos[i].x;
         }
 
         // A cost above the sum of maximums could never be met, so it is clamped.
@@ -44,6 +46,13 @@ public class RandomEnemy : MonoBehaviour
             custo = count;
 
         }
+        // Nor could a cost below the sum of minimums, so it is raised.
+        if (custo < min)
+        {
+           Debug.LogError("custo " + custo + " < min_custo " + min);
+            custo = min;
+
+        }
         bool found = false;
         float[] numbers = new float[enemy.Length];
         while (!found)
@@ -51,7 +60,7 @@ public class RandomEnemy : MonoBehaviour
             // With 5 attributes, ids run 0 to 99999, each read as 5 digits from 0 to 9.
             float total = Mathf.Floor(Mathf.Pow(10, atributos.Length));
 
-            int id = (int)Mathf.Floor(Random.value * total);
+            int id = Random.Range(0, (int)total);
 
             numbers = getNumbers(id, atributos.Length);
             
@@ -75,7 +84,7 @@ public class RandomEnemy : MonoBehaviour
                 {
                     r += numbers[i];
                 }
-                // Rejection sampling: with no valid mix, this loop never ends.
+                // Rejection sampling: draws repeat until one sums to custo.
                 if (r != custo){
                     found = false;
                 }

@@ -77,10 +77,11 @@ public class ReloadSensor : MonoBehaviour
 				shakes++;
                 StartCoroutine(unshake());
                 // Two shakes within 2 s trigger a reload, since each shake is removed 2 s after it
-                // is counted.
+                // is counted; a reload clears the count.
                 if(shakes >= 2)
                 {
 				    weaponManager.SendMessage("Reload",SendMessageOptions.DontRequireReceiver);
+				    shakes = 0;
                 }
 
 			}

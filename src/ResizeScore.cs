@@ -29,11 +29,12 @@ public class ResizeScore : MonoBehaviour
         if(resize)
         {
             // The scale shrinks linearly from 6 times the original to the original over 1.7 s.
-            // Update stops applying it after that.
+            // After that it is left at the original and Update stops applying it.
             transform.localScale = originalsize + (1 - (Time.time - startTime) / time) * originalsize * upscale;
             if(Time.time > startTime + time)
             {
                 resize = false;
+                transform.localScale = originalsize;
             }
         }
     }

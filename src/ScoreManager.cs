@@ -37,6 +37,7 @@ public class ScoreManager : MonoBehaviour {
     public static void ResetScore( )
     {
         _self.score = 0;
+        _self.texto.text = "" + _self.score;
     }
 
 	// Update is called once per frame

@@ -11,14 +11,14 @@ public class Shot3 : MonoBehaviour
 		useGUILayout = false;
 		trans = transform;
 		// Integer draw of -6 to 5, fixed per shot.
-		sideMovement = Random.Range(-6,6) * Time.deltaTime;
+		sideMovement = Random.Range(-6,6);
 	}
 	
 	void Update() 
 	{
 		trans.Rotate(Vector3.down * 300 * Time.deltaTime);
 		Vector3 t = trans.position;
-		t.x += sideMovement;
+		t.x += sideMovement * Time.deltaTime;
 		t.z -= 120 * Time.deltaTime;
 		trans.position = t;
 	}

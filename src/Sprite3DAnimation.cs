@@ -72,7 +72,7 @@ public class Sprite3DAnimation : MonoBehaviour {
 		else if(index == 4)
 		{
 			isAim = false;
-			count = imgSequences[index].sequence.Length - count;
+			count = Mathf.Min(imgSequences[index].sequence.Length - count, imgSequences[index].sequence.Length - 1);
 		}
 		else
 		{

@@ -128,7 +128,9 @@ public class Target : MonoBehaviour {
     void OnCollisionEnter(Collision c){
         if (c.gameObject.GetComponent<SmartBullet>()){
             c.gameObject.SendMessage("Kill", c.contacts[0].point, SendMessageOptions.DontRequireReceiver);
-            Destroy(gameObject,1);
+            // A target with a sound is removed by playAudio once the sound is done.
+            if (!audio)
+                Destroy(gameObject,1);
             hits++;
             if (deathFX)
             {
@@ -144,6 +146,8 @@ public class Target : MonoBehaviour {
             {
                 sineMove.enabled = false;
             }
+            // A hit target no longer times out, so fade is stopped.
+            StopAllCoroutines();
             StartCoroutine(playAudio());
             
             // The try-again target reloads the level; a WaveManager target starts the waves just
@@ -187,16 +191,20 @@ public class Target : MonoBehaviour {
         }
     }
     /// <summary>
-    /// After one second the sound plays, then six more times 0.6 s apart for a jointed part.
+    /// After one second the target hides and the sound plays, then six more times 0.6 s apart for
+    /// a jointed part; 0.6 s after the last, the target is destroyed.
     /// </summary>
     IEnumerator playAudio()
     {
+        // Read now: a hit part destroys its body component in the same frame.
+        bool jointed = body;
         if (audio)
         {
             yield return new WaitForSeconds(1);
+            setVisible(false);
             audio.Play();
 
-            if (body)
+            if (jointed)
             {
                 for (int i = 0; i < 6;i++ )
                 {
@@ -204,6 +212,8 @@ public class Target : MonoBehaviour {
                     audio.Play();
                 }
             }
+            yield return new WaitForSeconds(0.6f);
+            Destroy(gameObject);
         }
     }
     void setVisible(bool b)

@@ -58,9 +58,9 @@ public class Teste2DTK : MonoBehaviour {
 			target.parent.LookAt(pos);
 			pos.y = transform.position.y;
 			transform.rotation = target.transform.rotation;
-			
-			sprite = GetComponent<tk2dSprite>();
 		}
+		
+		sprite = GetComponent<tk2dSprite>();
 		
 		anim = GetComponentInChildren<tk2dAnimatedSprite>();
 		

@@ -12,11 +12,11 @@ public class UFO : MonoBehaviour
 	{
 		useGUILayout = false;
 		trans = transform;
-		speed = 7 * Time.deltaTime * speedMultiplier;
+		speed = 7 * speedMultiplier;
 	}
 	
 	void Update() {
 		// Translate defaults to local space, so the UFO follows its own facing.
-		trans.Translate(Vector3.forward * speed);
+		trans.Translate(Vector3.forward * speed * Time.deltaTime);
 	}
 }

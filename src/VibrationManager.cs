@@ -21,11 +21,11 @@ public class VibrationManager : MonoBehaviour {
 	}
 	
 	IEnumerator vibration(float time){
-		// One pulse per 50 units of time, so die() with 400 gives 8 pulses.
+		// One pulse per 50 ms, so die() with 400 gives 8 pulses.
 		float t = time/50;
 		for(int i=0;i<t;i++){
 			iPhoneUtils.Vibrate();
-			yield return new WaitForSeconds(50);
+			yield return new WaitForSeconds(0.05f);
 		}
 	}
 }

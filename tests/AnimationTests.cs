@@ -144,6 +144,11 @@ public class AnimationTests : Scene
 		a.Play(4);
 		Host.Run(0.1f);
 		Assert.Equal("4-7", r.material.mainTexture.name);
+		// Back with no aim frame shown starts on the last frame.
+		a.Play(0);
+		a.Play(4);
+		Host.Run(0.1f);
+		Assert.Equal("4-9", r.material.mainTexture.name);
 	}
 
 	[Fact]
@@ -190,8 +195,18 @@ public class AnimationTests : Scene
 		z.walk.name = "walk";
 		tk2dAnimatedSprite attack = new GameObject("attack").AddComponent<tk2dAnimatedSprite>();
 		attack.gameObject.AddComponent<Play2DTK>();
+		// One that does not look at the player fades in and follows the sheets too.
+		tk2dSprite still = new GameObject("still").AddComponent<tk2dSprite>();
+		still.gameObject.AddComponent<MeshRenderer>();
+		Teste2DTK s = still.gameObject.AddComponent<Teste2DTK>();
+		s.lookPlayer = false;
+		s.target = target;
+		s.clips = z.clips;
+		s.walk = z.walk;
 		meshAnim.Play("walk");
 		Host.Run(0.14f);
+		Assert.Same(sheets.sc[1], still.collection);
+		Assert.InRange(still.color.a, 0.04f, 0.1f);
 		Assert.Equal(1, UpdateSpriteSheets.getCount());
 		Assert.Same(sheets.sc[1], sprite.collection);
 		Assert.Equal(4, sprite.spriteId);

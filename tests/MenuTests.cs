@@ -68,12 +68,16 @@ public class MenuTests : Scene
 	{
 		Camera side = Make("side", new Vector3(20, 0, 10)).AddComponent<Camera>();
 		side.transform.rotation = Quaternion.Euler(0, -90, 0);
-		Button url = MakeButton(Button.ButtonType.url);
-		url.cam = side;
+		Camera main = Camera.main;
+		zMouse._maindCamera = main;
+		Button scene = MakeButton(Button.ButtonType.scene);
+		scene.scene = "Credits";
+		scene.cam = side;
 		Host.Click(500, 300);
-		Assert.Null(Host.Url);
+		Assert.Null(Host.Level);
 		Host.Click(400, 300);
-		Assert.NotNull(Host.Url);
+		Assert.Equal("Credits", Host.Level);
+		Assert.Same(main, zMouse._maindCamera);
 	}
 
 	[Fact]

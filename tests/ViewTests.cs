@@ -111,6 +111,8 @@ public class ViewTests : Scene
 		Sensor.Device(Sensor.Type.Orientation, new Vector3(100, 0, 0));
 		SensorVerification.type = Sensor.Type.RotationVector;
 		Transform stepper = new GameObject("look").AddComponent<LookSensor>().transform;
+		Transform across = new GameObject("across").AddComponent<LookSensor>().transform;
+		across.rotation = Quaternion.Euler(0, 300, 0);
 		Transform copy = new GameObject("minimal").AddComponent<MinimalSensorCamera>().transform;
 		Transform compass = new GameObject("compass").AddComponent<MagneticFieldCamera>().transform;
 		Host.Frame();
@@ -119,6 +121,8 @@ public class ViewTests : Scene
 		Assert.Equal(30, copy.eulerAngles.y, 1);
 		Host.Run(0.2f);
 		Assert.Equal(8, stepper.eulerAngles.y, 1);
+		// 300 turns up through 360 to 30, the short way.
+		Assert.Equal(308, across.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -232,6 +236,7 @@ public class ViewTests : Scene
 		Host.acceleration = new Vector3(1, 0, -1);
 		Host.Frame();
 		Assert.Equal("acc == (1.0, 0.0, -1.0)", p.accmesh.text);
+		Assert.StartsWith("steps == 0 walker = 0 euler = ", p.stepsMesh.text);
 		Assert.Equal("diference ==(1.0, 0.0, -1.0)", p.diference.text);
 		Assert.Equal(1, p.x.localPosition.y);
 		Assert.Equal(-1, p.z.localPosition.y);
@@ -247,7 +252,7 @@ public class ViewTests : Scene
 		v.PlayerDamage(5);
 		Assert.Equal(1, Host.Vibrations);
 		v.die();
-		Host.Run(400, 1);
+		Host.Run(0.5f);
 		Assert.Equal(9, Host.Vibrations);
 	}
 }

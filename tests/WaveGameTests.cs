@@ -205,6 +205,33 @@ public class WaveGameTests : Scene
 	}
 
 	[Fact]
+	public void AHitTargetNeverTimesOutAndAHitPartSoundsSevenTimesThenGoes()
+	{
+		Target late = MakeTarget("late", new Vector3(3, 0, 5), null);
+		late.duration = 0.3f;
+		Target body = MakeTarget("body", new Vector3(0, 0, 5), null);
+		body.duration = 0.3f;
+		Target part = MakeTarget("part", new Vector3(0, 1.5f, 5), body.transform);
+		AudioSource sound = part.gameObject.AddComponent<AudioSource>();
+		foreach (Vector3 at in new[] { new Vector3(3, 0, 3), new Vector3(0, 1.5f, 3) })
+		{
+			GameObject ball = Make("ball", at);
+			ball.AddComponent<BoxCollider>();
+			ball.AddComponent<SmartBullet>();
+			ball.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+		}
+		Host.Run(1.2f);
+		Assert.Equal(2, Target.getHists());
+		Assert.Equal(5, score.life);
+		Assert.False(late);
+		Assert.Single(sound.played);
+		Assert.False(part.renderer.enabled);
+		Host.Run(4.5f);
+		Assert.Equal(7, sound.played.Count);
+		Assert.False(part);
+	}
+
+	[Fact]
 	public void TheEndBoardsShowTheResults()
 	{
 		Target.hits = 3;
@@ -258,6 +285,7 @@ public class WaveGameTests : Scene
 		Assert.True(reset.newLevel.gameObject.active);
 		Assert.Equal(0, Target.getHists());
 		Assert.Equal(0, ScoreManager.getScore());
+		Assert.Equal("0", score.texto.text);
 		Host.Run(5);
 		Assert.False(reset.gameObject.active);
 	}

@@ -14,7 +14,7 @@ public class WaveGenTests : Scene
 		return c;
 	}
 
-	LDS_Gen Wave(int seed)
+	LDS_Gen Wave(int seed, params DistributionCurve[] curves)
 	{
 		Host.Reset();
 		Random.seed = seed;
@@ -31,7 +31,7 @@ public class WaveGenTests : Scene
 		gen._spawn_points = R(1, 3);
 		gen._population_size = R(1, 30);
 		gen._total_enemy_types = R(1, 5);
-		gen.distributionCurves = new[] { Curve(1, 1), Curve(0.2f, 1) };
+		gen.distributionCurves = curves;
 		gen.commons = prefabs;
 		Host.Frame();
 
@@ -58,10 +58,14 @@ public class WaveGenTests : Scene
 	[Fact]
 	public void LDS_GenBuildsAWaveWithAnEnemyOfEachType()
 	{
-		Wave(11);
-		// Under seed 2 each type's coins fall below one most expensive enemy's cost.
-		LDS_Gen gen = Wave(2);
+		Wave(11, Curve(1, 1), Curve(0.2f, 1));
+		// Under seed 1 each type's coins fall below one most expensive enemy's cost; one curve serves.
+		LDS_Gen gen = Wave(1, Curve(0.2f, 1));
 		Assert.All(gen.coins_by_type, c => Assert.True(c < gen.maxOneEnemyCost));
+		// The draws behind each Range fall a third below 0.2, a third from 0.2 to 0.8 and a third above.
+		float[] draws = Enumerable.Range(0, 300).Select(i => LDS_Tendentious.getRandom()).ToArray();
+		Assert.InRange(draws.Count(d => d < 0.2f), 80, 120);
+		Assert.InRange(draws.Count(d => d > 0.8f), 80, 120);
 	}
 
 	[Fact]
@@ -98,9 +102,13 @@ public class WaveGenTests : Scene
 		int[] enemy = random.getEnemy(30);
 		Assert.Equal(30, enemy.Sum());
 		Assert.All(enemy, d => Assert.InRange(d, 2, 9));
+		// A cost below the minimums is raised to them; drawn off the thread so that a hang fails.
+		System.Threading.Tasks.Task<int[]> low = System.Threading.Tasks.Task.Run(() => random.getEnemy(4));
+		Assert.True(low.Wait(5000));
+		Assert.Equal(new[] { 2, 2, 2, 2, 2 }, low.Result);
 		random.atributos = Enumerable.Repeat(new Vector2(0, 5), 5).ToArray();
 		Assert.Equal(new[] { 5, 5, 5, 5, 5 }, random.getEnemy(30));
-		Assert.Single(Host.Errors);
+		Assert.Equal(2, Host.Errors.Count);
 		Host.Errors.Clear();
 	}
 
@@ -147,7 +155,8 @@ public class WaveGenTests : Scene
 		ufo.rotation = Quaternion.Euler(0, 90, 0);
 		Transform ufoShot = new GameObject("ufoShot").AddComponent<UFOProjectile>().transform;
 		Transform shot3 = new GameObject("shot3").AddComponent<Shot3>().transform;
-		Host.Run(1);
+		// Frames shorter than the one before the spawn move them just as far in a second.
+		Host.Run(1, 0.01f);
 		Assert.Equal(-8, enemy.position.z, 3);
 		Assert.Equal(-3.5f, fighter2.position.z, 3);
 		Assert.Equal(-30, mother.position.z, 3);

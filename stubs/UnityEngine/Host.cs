@@ -303,6 +303,11 @@ namespace UnityEngine
 			foreach (Coroutine co in routines) if (co.owner.gameObject == go) co.done = true;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			foreach (Coroutine co in routines) if (co.owner == owner) co.done = true;
+		}
+
 		internal static void Destroy(Object obj, float t)
 		{
 			if (obj) destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + t));

@@ -228,6 +228,7 @@ namespace UnityEngine
 				System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
 				.Invoke(this, null));
 		}
+		public void StopAllCoroutines() { Host.StopCoroutines(this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
