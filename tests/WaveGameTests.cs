@@ -40,6 +40,15 @@ public class WaveGameTests : Scene
 		return t;
 	}
 
+	/// <summary>A ball flying along z at 10 a second.</summary>
+	static void Ball(Vector3 at)
+	{
+		GameObject ball = Make("ball", at);
+		ball.AddComponent<BoxCollider>();
+		ball.AddComponent<SmartBullet>();
+		ball.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+	}
+
 	[Fact]
 	public void ZclonagemBuildsTheInactiveLayout()
 	{
@@ -173,10 +182,7 @@ public class WaveGameTests : Scene
 		start.wm = manager.AddComponent<WaveManager>();
 		start.wm.enabled = false;
 		start.wm.Waves = new[] { wave };
-		GameObject ball = Make("ball", new Vector3(0, 0, 3));
-		ball.AddComponent<BoxCollider>();
-		ball.AddComponent<SmartBullet>();
-		ball.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+		Ball(new Vector3(0, 0, 3));
 		Host.Run(0.2f);
 		Assert.True(start.music.isPlaying);
 		Assert.True(start.cozinha.active);
@@ -213,13 +219,8 @@ public class WaveGameTests : Scene
 		body.duration = 0.3f;
 		Target part = MakeTarget("part", new Vector3(0, 1.5f, 5), body.transform);
 		AudioSource sound = part.gameObject.AddComponent<AudioSource>();
-		foreach (Vector3 at in new[] { new Vector3(3, 0, 3), new Vector3(0, 1.5f, 3) })
-		{
-			GameObject ball = Make("ball", at);
-			ball.AddComponent<BoxCollider>();
-			ball.AddComponent<SmartBullet>();
-			ball.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
-		}
+		Ball(new Vector3(3, 0, 3));
+		Ball(new Vector3(0, 1.5f, 3));
 		Host.Run(1.2f);
 		Assert.Equal(2, Target.getHists());
 		Assert.Equal(5, score.life);
