@@ -149,7 +149,7 @@ public class Button : MonoBehaviour {
 	/// </summary>
 	RotationFallbackType getRotationType(){
 
-		if ((int)(sensorTipo) == 0) {
+		if (sensorTipo == SensorType.orientation) {
 
 			SensorVerification.type = Sensor.Type.Orientation;
 			return RotationFallbackType.OrientationAndAcceleration;

@@ -90,7 +90,7 @@ public class LanguageManager : MonoBehaviour {
 		PlayerPrefs.SetInt("lang", ((int)id) + 1);
 		
 		// Any value other than en falls through to the Portuguese strings.
-		if((int)lang == 0)
+		if(lang == Idioma.en)
 		{
 			warning = "WARNING";
 			putHeadPhones = "PUT HEADPHONES TO KNOW THE ENEMY DIRECTION BEFORE STARTING";
