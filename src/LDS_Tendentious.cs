@@ -120,11 +120,11 @@ public class LDS_Tendentious {
 	}
 
 	public static int getRandomIndex (
-		AnimationCurve distributionCurve, int population_size, float sun)
+		AnimationCurve distributionCurve, int population_size, float sum)
 	{
 		// Picks the slot whose cumulative curve band holds the draw, then maps it through the
 		// shuffled order.
-		float random = Random.value * sun;
+		float random = Random.value * sum;
 		float accPreVal = 0f;
 		float accVal = 0f;
 		for(int i = 0; i < population_size; i ++){

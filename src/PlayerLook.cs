@@ -63,7 +63,7 @@ public class PlayerLook : MonoBehaviour
         return a;
     }
 
-    Quaternion sun(Quaternion a, Quaternion b)
+    Quaternion sum(Quaternion a, Quaternion b)
     {
         a.x += b.x;
         a.y += b.y;
