@@ -65,7 +65,7 @@ public class LDS_Tendentious {
 			for (int i = 0; i < population_size; i ++) {
 				
 				// The curve is sampled at i/n. For 4 slots that is 0, 0.25, 0.5 and 0.75.
-				sum_random += (distributionCurve.Evaluate((float)i/(float)population_size));
+				sum_random += (distributionCurve.Evaluate(i/(float)population_size));
 				disorderly[i] = i;
 			}
 

@@ -28,9 +28,7 @@ public class ScreenPosition : MonoBehaviour
         RaycastHit hit;
         if (wall.Raycast(ray, out hit, Mathf.Infinity))
         {
-            Vector3 pos = hit.point;
-
-            transform.position = pos;
+            transform.position = hit.point;
         }
     }
 }
