@@ -229,8 +229,5 @@ namespace UnityEngine
 				return null;
 			}
 		}
-
-		/// <summary>Nothing renders, so this is Camera.main.</summary>
-		public static Camera current { get { return main; } }
 	}
 }
